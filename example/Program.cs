@@ -34,6 +34,8 @@ public static class Program {
 		if (!Click(arena) || !Click(ship))
 			return 1;
 
+		var player = GameObject.FindGameObjectsWithTag("Player")[0];
+		Console.WriteLine("Flying " + player.name);
 		while (GameObject.FindGameObjectsWithTag("Enemy").Length < 3)
 			Frame();
 		Hud();
@@ -46,7 +48,6 @@ public static class Program {
 
 		Touch("fire1", TouchPhase.Began);
 		Touch("fire1", TouchPhase.Ended);
-		var player = GameObject.FindGameObjectsWithTag("Player")[0];
 		for (int i = 0; i < 2; i++) {
 			Input.Release(KeyCode.Escape);
 			Frame();
