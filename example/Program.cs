@@ -34,10 +34,10 @@ public static class Program {
 		if (!Click(arena) || !Click(ship))
 			return 1;
 
-		var player = GameObject.FindGameObjectsWithTag("Player")[0];
-		Console.WriteLine("Flying " + player.name);
 		while (GameObject.FindGameObjectsWithTag("Enemy").Length < 3)
 			Frame();
+		var player = GameObject.FindGameObjectsWithTag("Player")[0];
+		Console.WriteLine("Flying " + player.name);
 		Hud();
 		var enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		Hit(enemies[0], "Shots");
