@@ -40,9 +40,9 @@ public static class Program {
 		Console.WriteLine("Flying " + player.name);
 		Hud();
 		var enemies = GameObject.FindGameObjectsWithTag("Enemy");
-		Hit(enemies[0], "Shots");
-		Hit(enemies[1], "Shots");
-		Hit(enemies[2], "Shots2");
+		Hit(enemies[0], Tagged("Shots"));
+		Hit(enemies[1], Tagged("Shots"));
+		Hit(enemies[2], Tagged("Shots2"));
 		Frame();
 		Hud();
 
@@ -57,7 +57,7 @@ public static class Program {
 
 		for (int i = 1; Application.loadedLevelName != "overScene"; i++) {
 			foreach (var enemy in GameObject.FindGameObjectsWithTag("Enemy"))
-				Hit(enemy, "Player");
+				Hit(enemy, player);
 			if (i % 40 == 0)
 				Hud();
 			Frame();
@@ -91,17 +91,23 @@ public static class Program {
 		return false;
 	}
 
-	// The host delivers a collision with an object of the given tag.
-	private static void Hit (GameObject enemy, string tag) {
+	// The host delivers a collision of the enemy with the other object (the tests use it too).
+	public static void Hit (GameObject enemy, GameObject other) {
 
-		var other = tag == "Player" ? GameObject.FindGameObjectsWithTag("Player")[0] : new GameObject(tag);
-		other.tag = tag;
 		var collision = new Collision();
 		collision.gameObject = other;
 		collision.contacts = new[] { new ContactPoint() };
 		collision.contacts[0].point = enemy.transform.position;
 		collision.contacts[0].normal = Vector3.up;
 		enemy.SendMessage("OnCollisionEnter", collision);
+	}
+
+	// A shot or another object that hits an enemy, known by its tag.
+	public static GameObject Tagged (string tag) {
+
+		var other = new GameObject(tag);
+		other.tag = tag;
+		return other;
 	}
 
 	private static void Touch (string button, TouchPhase phase) {

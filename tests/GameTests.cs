@@ -60,22 +60,6 @@ public class GameTests {
 		return Log(() => Frames(1));
 	}
 
-	private static void Hit (GameObject enemy, GameObject other) {
-
-		var collision = new Collision();
-		collision.gameObject = other;
-		collision.contacts = new[] { new ContactPoint() };
-		collision.contacts[0].normal = Vector3.up;
-		enemy.SendMessage("OnCollisionEnter", collision);
-	}
-
-	private static GameObject Tagged (string tag) {
-
-		var other = new GameObject(tag);
-		other.tag = tag;
-		return other;
-	}
-
 	private static GameObject[] Enemies () {
 
 		return GameObject.FindGameObjectsWithTag("Enemy");
@@ -194,16 +178,16 @@ public class GameTests {
 
 		Begin("city");
 		var enemies = Spawned(4).Take(4).ToArray();
-		Hit(enemies[0], Tagged("Shots"));
+		Program.Hit(enemies[0], Program.Tagged("Shots"));
 		Assert.Equal(10, GameController.Score);
 		Assert.Equal(1, GameController.enemiesKilled);
-		Hit(enemies[1], Tagged("Shots2"));
+		Program.Hit(enemies[1], Program.Tagged("Shots2"));
 		Assert.Equal(30, GameController.Score);
-		Hit(enemies[2], Tagged("EnemyShots"));
+		Program.Hit(enemies[2], Program.Tagged("EnemyShots"));
 		Assert.Equal(30, GameController.Score);
 		Assert.Equal(2, GameController.enemiesKilled);
 		Assert.NotNull(GameObject.Find("flame(Clone)"));
-		Hit(enemies[3], Get<GameController>("GameController").peterling);
+		Program.Hit(enemies[3], Get<GameController>("GameController").peterling);
 		Assert.Equal(31, GameController.Score);
 		Assert.Equal(99, GameController.playerHealth);
 		Assert.Equal(3, GameController.enemiesKilled);
@@ -216,7 +200,7 @@ public class GameTests {
 	public void FlameBurnsForTwoSeconds () {
 
 		Begin("city");
-		Hit(Spawned(1)[0], Tagged("Enemy"));
+		Program.Hit(Spawned(1)[0], Program.Tagged("Enemy"));
 		Frames(8);
 		Assert.NotNull(GameObject.Find("flame(Clone)"));
 		Frames(1);
@@ -227,10 +211,10 @@ public class GameTests {
 	public void ExplosionSoundFollowsTheSetting () {
 
 		Begin("city");
-		Hit(Spawned(2)[0], Tagged("Shots"));
+		Program.Hit(Spawned(2)[0], Program.Tagged("Shots"));
 		Assert.Contains("Sound: bigexplosion", Log(() => Frames(1)));
 		PlayerPrefs.SetInt("sound", 1);
-		Hit(Enemies()[0], Tagged("Shots"));
+		Program.Hit(Enemies()[0], Program.Tagged("Shots"));
 		Assert.DoesNotContain("Sound", Log(() => Frames(1)));
 	}
 

@@ -58,6 +58,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit();
+			float nearest = float.MaxValue;
 			foreach (var go in Host.scene)
 			{
 				var collider = go.activeSelf ? go.collider : null;
@@ -65,9 +66,11 @@ namespace UnityEngine
 					continue;
 				var box = collider.bounds;
 				float near = box.center.z - box.size.z / 2;
-				if (box.Contains(new Vector3(ray.origin.x, ray.origin.y, box.center.z)) && near + box.size.z >= ray.origin.z
-					&& (hitInfo.collider == null || near < hitInfo.collider.bounds.center.z - hitInfo.collider.bounds.size.z / 2))
+				if (box.Contains(new Vector3(ray.origin.x, ray.origin.y, box.center.z)) && near + box.size.z >= ray.origin.z && near < nearest)
+				{
+					nearest = near;
 					hitInfo.collider = collider;
+				}
 			}
 			return hitInfo.collider != null;
 		}
