@@ -22,6 +22,7 @@ public class CoyHotHit : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision col){//When enemy collides with something
 		
+		if (EnemyDead) return;//Destroy waits for the end of the frame, so a later hit in the same step counts nothing
 		Debug.Log("Coyhot touched by an object"); //This is to visualize to find out of what happened specifically on the enemy object
 
 		var objectCollided = col.gameObject.name;//We're going to collect the name of the object that collided with the enemy
@@ -43,6 +44,7 @@ public class CoyHotHit : MonoBehaviour {
 			GameController.Score = GameController.Score + 10;
 			// Persists the total so it survives a scene change or restart.
 			PlayerPrefs.SetInt ("totalcoyhotskilled", GameController.TotalenemiesKilled);
+			EnemyDead = true;
 			Destroy (gameObject);//Destroy this enemy
 				
 			
@@ -61,6 +63,7 @@ public class CoyHotHit : MonoBehaviour {
 			GameController.enemiesKilled = GameController.enemiesKilled + 1;//Counting the number of enemies killed
 			GameController.Score = GameController.Score + 20;
 			PlayerPrefs.SetInt ("totalcoyhotskilled", GameController.TotalenemiesKilled);
+			EnemyDead = true;
 			Destroy (gameObject);
 				
 			
@@ -76,6 +79,7 @@ public class CoyHotHit : MonoBehaviour {
 			EnemyTouchedFloor = true;
 			Debug.Log ("Enemy toucheed  FLOOR/ENEMIES/BUILDINGS/ENEMYSHOTS");
 			GameController.TotalcurrentEnemies = GameController.TotalcurrentEnemies - 1;
+			EnemyDead = true;
 			Destroy (gameObject);
 		}
 
@@ -90,6 +94,7 @@ public class CoyHotHit : MonoBehaviour {
 			GameController.enemiesKilled = GameController.enemiesKilled + 1;
 			GameController.TotalcurrentEnemies = GameController.TotalcurrentEnemies - 1;
 
+			EnemyDead = true;
 			Destroy(gameObject);
 			
 		}

@@ -172,7 +172,7 @@ public class  GameController : MonoBehaviour{
         else
         {
             // Rank bands by lifetime kills: 0-99 is 1, 100-199 is 2, 200-499 is 3, 500-999 is 4,
-            // 1000-1499 is 5, 1500-1999 is 6, 2000-2999 is 7; for example 750 kills gives rank 4.
+            // 1000-1499 is 5, 1500-1999 is 6, 2000 or more is 7; for example 750 kills gives rank 4.
             if (TotalenemiesKilled >= 0 && TotalenemiesKilled < 100)
             {
                 level = 1;
@@ -197,13 +197,13 @@ public class  GameController : MonoBehaviour{
             {
                 level = 6;
             }
-            else if (TotalenemiesKilled >= 2000 && TotalenemiesKilled < 3000)
+            else if (TotalenemiesKilled >= 2000)
             {
                 level = 7;
             }
             else
             {
-                // Counts of 3000 or more, or negative counts, fall back to rank 1.
+                // Negative counts fall back to rank 1.
                 level = 1;
             }
         }
@@ -285,16 +285,16 @@ public class  GameController : MonoBehaviour{
         }
     }
     /// <summary>
-    /// Runs every frame after the other bookkeeping, so the stored value always ends as this
-    /// match's kill count.
+    /// Runs every frame after the other bookkeeping; the stored value only rises, so it keeps the
+    /// best match's kill count.
     /// </summary>
     private void UpdateMaxEnemisKilledScore()
     {
         if(PlayerPrefs.HasKey("maxenemieskilled")){
-            if(maxenemieskilled>PlayerPrefs.GetInt("maxenemieskilled")){
+            if(enemiesKilled>PlayerPrefs.GetInt("maxenemieskilled")){
                 maxenemieskilled = enemiesKilled;
+                PlayerPrefs.SetInt("maxenemieskilled", enemiesKilled);
             }
-            PlayerPrefs.SetInt("maxenemieskilled", enemiesKilled);
         }
         else
         {

@@ -7,6 +7,7 @@ using UnityEngine;
 public class Touchbuttons : MonoBehaviour {
 
 	public GUITexture touchbutton ;
+	private int finger = -1;//The finger holding this button, which releases it wherever it lifts
 	public static bool fire1;
 	public static bool fire2;
 	public static bool redboost;
@@ -17,9 +18,10 @@ public class Touchbuttons : MonoBehaviour {
 	void Update () {
 
 		foreach (Touch touch in Input.touches) { 
-			if( touchbutton.HitTest(touch.position) ) { 
+			if( touchbutton.HitTest(touch.position) || touch.fingerId == finger ) { 
 				//began
 				if(touch.phase == TouchPhase.Began && touchbutton != null) {
+					finger = touch.fingerId;
 					if(touchbutton.gameObject.tag == "fire1") {
 						fire1 = true ;
 					}
@@ -39,6 +41,7 @@ public class Touchbuttons : MonoBehaviour {
 				//ended
 				if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 					if(touchbutton != null) {
+						finger = -1;
 						if(touchbutton.gameObject.tag == "fire1") {
 							fire1 = false ;
 						}

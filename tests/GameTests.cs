@@ -226,7 +226,7 @@ public class GameTests {
 	[InlineData(1000, 5)]
 	[InlineData(1500, 6)]
 	[InlineData(2999, 7)]
-	[InlineData(3000, 1)]
+	[InlineData(3000, 7)]
 	public void RankFollowsLifetimeKills (int kills, int rank) {
 
 		Begin("city");
@@ -251,9 +251,11 @@ public class GameTests {
 		Assert.Equal("Ship Hull: 11", Get<GUIText>("playerHealthText").text);
 		Assert.NotEqual(Color.red, Get<GUIText>("playerHealthText").color);
 		GameController.Score = 5;
+		GameController.enemiesKilled = 1;
 		GameController.playerHealth = 10;
 		Frames(1);
 		Assert.Equal(30, PlayerPrefs.GetInt("hiscore"));
+		Assert.Equal(3, PlayerPrefs.GetInt("maxenemieskilled"));
 		Assert.Equal(Color.red, Get<GUIText>("playerHealthText").color);
 	}
 
@@ -326,6 +328,7 @@ public class GameTests {
 		Frames(1);
 		Assert.True(Touchbuttons.fire1);
 		Assert.False(Touchbuttons.fire2);
+		touch.position = new Vector2(50, 300);	// the finger slid off the button
 		touch.phase = TouchPhase.Ended;
 		Input.touches = new[] { touch };
 		Frames(1);
